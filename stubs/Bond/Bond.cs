@@ -27,11 +27,12 @@ namespace Bond
 		public static void To<W, T>(W writer, T obj) where W : Protocols.IFieldWriter
 		{
 			writer.WriteStructBegin(typeof(T).Name);
-			foreach (var property in typeof(T).GetProperties()
-				.Where(p => p.GetCustomAttribute<IdAttribute>() != null)
-				.OrderBy(p => p.GetCustomAttribute<IdAttribute>().Value))
+			foreach (var (property, id) in typeof(T).GetProperties()
+				.Select(p => (p, p.GetCustomAttribute<IdAttribute>()))
+				.Where(f => f.Item2 != null)
+				.OrderBy(f => f.Item2.Value))
 			{
-				writer.WriteField(property.GetCustomAttribute<IdAttribute>().Value, property.Name, property.GetValue(obj));
+				writer.WriteField(id.Value, property.Name, property.GetValue(obj));
 			}
 			writer.WriteStructEnd();
 		}
