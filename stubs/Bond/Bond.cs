@@ -180,7 +180,7 @@ namespace Bond.Protocols
 					WriteByte(b ? 1 : 0);
 					break;
 				case double d:
-					var bytes = new byte[8];
+					Span<byte> bytes = stackalloc byte[8];
 					BinaryPrimitives.WriteDoubleLittleEndian(bytes, d);
 					output.Write(bytes);
 					break;
@@ -203,7 +203,7 @@ namespace Bond.Protocols
 
 		void WriteByte(int b)
 		{
-			output.Write(new[] { (byte)b });
+			output.Write(stackalloc byte[] { (byte)b });
 		}
 
 		void WriteVarInt(ulong n)
